@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace SolraTo
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Tekla.Structures.Model.UI;
 using SolraTo.Properties;
-using ViewModel;
+using static SolraTo.ViewModel;
 using SolraTo;
 
 namespace SolraTo

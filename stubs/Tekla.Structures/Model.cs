@@ -80,7 +80,7 @@ namespace Tekla.Structures.Model
     {
         private readonly IEnumerator objects;
 
-        public ModelObjectEnumerator(IEnumerable objects)
+        internal ModelObjectEnumerator(IEnumerable objects)
         {
             this.objects = objects.GetEnumerator();
         }

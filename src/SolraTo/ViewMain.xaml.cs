@@ -122,7 +122,7 @@ namespace SolraTo
             foreach (var item in entityAtrributes)
             {
                 var entityAtrribute = item as EntityAtrribute;
-                if (!entityAtrribute.IsChecked.Value)
+                if (entityAtrribute.IsChecked != true)
                 {
                     continue;
                 }

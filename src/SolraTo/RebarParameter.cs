@@ -26,7 +26,7 @@ namespace SolraTo
             #region New attributes validator
 
             //validamos que el usuario seleccionó alguna propieda del listado.
-            if (!ViewTools.EntityAtrributesChecked.Any())
+            if (!ViewTools.EntityAttributesChecked.Any())
             {
                 // An empty ticked list would still copy finish and name, so the run is stopped
                 // here instead.
@@ -164,15 +164,15 @@ namespace SolraTo
             attributesHashTable.Add("QC_TYPE", part.Name);
 
 
-            foreach (EntityAtrribute atrribute in ViewTools.EntityAtrributesChecked)
+            foreach (EntityAttribute attribute in ViewTools.EntityAttributesChecked)
             {
                 // These two keys are already filled from finish and name; adding them again would
                 // make Dictionary.Add throw on a duplicate key.
-                if (atrribute.InternalName == "QC_APPLICATION" || atrribute.InternalName == "QC_TYPE")
+                if (attribute.InternalName == "QC_APPLICATION" || attribute.InternalName == "QC_TYPE")
                 { continue; }
                 // Each ticked key appears once in the catalogue, so Add does not meet duplicates
                 // here unless the list holds repeats.
-                attributesHashTable.Add(atrribute.InternalName, AttributeReading.GetStringValue(attributes, atrribute.InternalName));
+                attributesHashTable.Add(attribute.InternalName, AttributeReading.GetStringValue(attributes, attribute.InternalName));
             }
 
             return attributesHashTable;

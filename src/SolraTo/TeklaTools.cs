@@ -37,66 +37,66 @@ namespace SolraTo
         }
 
         //Creamos el listado de atributos de usuario disponibles.
-        public static void GetEntityAtrributes()
+        public static void GetEntityAttributes()
         {
 
             // The second argument is the user attribute key read from the host and written to the
             // bars; the first is only the label shown.
-            List<EntityAtrribute> entityAtrributes = new List<EntityAtrribute>();
+            List<EntityAttribute> entityAttributes = new List<EntityAttribute>();
            
-            EntityAtrribute entityAtrribute = GetEntityAtrribute("Bloque", "QC_BLOCK");
-            entityAtrributes.Add(entityAtrribute);
+            EntityAttribute entityAttribute = GetEntityAttribute("Bloque", "QC_BLOCK");
+            entityAttributes.Add(entityAttribute);
 
-            entityAtrribute = GetEntityAtrribute("Ubicacion", "QC_UBICATION");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Ubicacion", "QC_UBICATION");
+            entityAttributes.Add(entityAttribute);
 
-            entityAtrribute = GetEntityAtrribute("Nivel", "QC_LEVEL");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Nivel", "QC_LEVEL");
+            entityAttributes.Add(entityAttribute);
 
             // This key and QC_TYPE are always filled from finish and name, not from the host user
             // attributes.
-            entityAtrribute = GetEntityAtrribute("Aplicacion", "QC_APPLICATION");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Aplicacion", "QC_APPLICATION");
+            entityAttributes.Add(entityAttribute);
 
-            entityAtrribute = GetEntityAtrribute("Tipo", "QC_TYPE");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Tipo", "QC_TYPE");
+            entityAttributes.Add(entityAttribute);
 
-            entityAtrribute = GetEntityAtrribute("Plano", "QC_SHEET");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Plano", "QC_SHEET");
+            entityAttributes.Add(entityAttribute);
 
-            entityAtrribute = GetEntityAtrribute("Vaciado", "QC_EMPTYING");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Vaciado", "QC_EMPTYING");
+            entityAttributes.Add(entityAttribute);
 
-            entityAtrribute = GetEntityAtrribute("Orden de Produccion", "QC_OP");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Orden de Produccion", "QC_OP");
+            entityAttributes.Add(entityAttribute);
 
 
-            entityAtrribute = GetEntityAtrribute("Lookahead", "QC_LOOKAHEAD");
-            entityAtrributes.Add(entityAtrribute);
+            entityAttribute = GetEntityAttribute("Lookahead", "QC_LOOKAHEAD");
+            entityAttributes.Add(entityAttribute);
 
 
             // Replaces the whole catalogue, so checked states from an earlier build are lost.
-            ViewTools.EntityAtrributes = entityAtrributes;
+            ViewTools.EntityAttributes = entityAttributes;
 
         }
 
         /// <summary>
-        /// Método que crea un objeto EntityAtrribute
+        /// Método que crea un objeto EntityAttribute
         /// </summary>
         /// <param name="name"> Nombre del atributo </param>
         /// <param name="internalName"> Nombre interno del atributo </param>
         /// <returns></returns>
-        private static EntityAtrribute GetEntityAtrribute(string name, string internalName)
+        private static EntityAttribute GetEntityAttribute(string name, string internalName)
         {
-            EntityAtrribute entityAtrribute = new EntityAtrribute();
+            EntityAttribute entityAttribute = new EntityAttribute();
 
-            entityAtrribute.Name = name;
-            entityAtrribute.InternalName = internalName;
+            entityAttribute.Name = name;
+            entityAttribute.InternalName = internalName;
             // New entries start in the state of the select-all box at the moment the list is
             // built.
-            entityAtrribute.IsChecked = ViewTools.IsCheckedAll;
+            entityAttribute.IsChecked = ViewTools.IsCheckedAll;
 
-            return entityAtrribute;
+            return entityAttribute;
         }
 
         #endregion

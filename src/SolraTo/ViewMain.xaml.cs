@@ -107,7 +107,7 @@ namespace SolraTo
             // The casts assume two-state controls; a null IsChecked would throw.
             ViewTools.IsReplaceValue = (bool)chkReplace.IsChecked;
             ViewTools.IsMultiple = (bool)rbtnMultiple.IsChecked;
-            ViewTools.EntityAtrributesChecked = GetEntityAtrributesChecked();
+            ViewTools.EntityAttributesChecked = GetEntityAttributesChecked();
             RebarParameter.Execute();
         }
 
@@ -115,18 +115,18 @@ namespace SolraTo
         /// Reads only the items currently shown, so ticked attributes hidden by the search filter
         /// are left out.
         /// </summary>
-        private List<EntityAtrribute> GetEntityAtrributesChecked()
+        private List<EntityAttribute> GetEntityAttributesChecked()
         {
-            var lst = new List<EntityAtrribute>();
-            var entityAtrributes = this.treeView.ItemsSource;
-            foreach (var item in entityAtrributes)
+            var lst = new List<EntityAttribute>();
+            var entityAttributes = this.treeView.ItemsSource;
+            foreach (var item in entityAttributes)
             {
-                var entityAtrribute = item as EntityAtrribute;
-                if (entityAtrribute.IsChecked != true)
+                var entityAttribute = item as EntityAttribute;
+                if (entityAttribute.IsChecked != true)
                 {
                     continue;
                 }
-                lst.Add(entityAtrribute);
+                lst.Add(entityAttribute);
             }
             return lst;
         }
@@ -140,7 +140,7 @@ namespace SolraTo
             else
             {
                 // The match is case-insensitive, and empty text matches every attribute.
-                var lstSearchResults = ViewTools.EntityAtrributes.Where(x => x.Name.ToUpper().Contains(Search.Text.ToUpper()));
+                var lstSearchResults = ViewTools.EntityAttributes.Where(x => x.Name.ToUpper().Contains(Search.Text.ToUpper()));
                 treeView.ItemsSource = lstSearchResults;
             }
         }
@@ -157,8 +157,8 @@ namespace SolraTo
             }
             // The tree is rebound to the full list, so the search filter no longer applies even
             // though the box keeps its text.
-            TeklaTools.GetEntityAtrributes();
-            treeView.ItemsSource = ViewTools.EntityAtrributes;
+            TeklaTools.GetEntityAttributes();
+            treeView.ItemsSource = ViewTools.EntityAttributes;
         }
 
         #endregion

@@ -8,7 +8,7 @@ namespace SolraTo
     public class ViewModel
     {
         //Obtenemos la lista de atributos de smartpart
-        private List<EntityAtrribute> _attributes;
+        private List<EntityAttribute> _attributes;
 
        
 
@@ -35,10 +35,10 @@ namespace SolraTo
             }
 
             //Extraemos los atributos de Reinforce Bar
-            TeklaTools.GetEntityAtrributes();
+            TeklaTools.GetEntityAttributes();
 
             //Asignamos los atributos a la clase ViewModel(XAML)
-            Attributes = ViewTools.EntityAtrributes;
+            Attributes = ViewTools.EntityAttributes;
 
          
            
@@ -46,14 +46,14 @@ namespace SolraTo
         }
 
         //Property list to view
-        public List<EntityAtrribute> Attributes
+        public List<EntityAttribute> Attributes
         {
             get => _attributes;
             set => _attributes = value;
         }
 
         //Status bindings
-        public class EntityAtrribute
+        public class EntityAttribute
         {
             public string Name { get; set; }
             /// <summary>

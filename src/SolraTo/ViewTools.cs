@@ -12,12 +12,12 @@ namespace SolraTo
         /// <summary>
         /// Lista de atributos disponibles para asignar al objeto seleccionado
         /// </summary>
-        public static List<EntityAtrribute> EntityAtrributes { get; set; }
+        public static List<EntityAttribute> EntityAttributes { get; set; }
 
         /// <summary>
         /// lista de atributos ha asignar
         /// </summary>
-        public static List<EntityAtrribute> EntityAtrributesChecked { get; set; }
+        public static List<EntityAttribute> EntityAttributesChecked { get; set; }
 
         /// <summary>
         /// Propiedad para los checkbox

@@ -20,12 +20,12 @@ namespace SolraTo.Tests
             ModelObjectSelector.Selection.Clear();
             ViewTools.IsMultiple = false;
             ViewTools.IsReplaceValue = false;
-            ViewTools.EntityAtrributesChecked = Ticked("QC_LEVEL");
+            ViewTools.EntityAttributesChecked = Ticked("QC_LEVEL");
         }
 
-        private static List<EntityAtrribute> Ticked(params string[] internalNames)
+        private static List<EntityAttribute> Ticked(params string[] internalNames)
         {
-            return internalNames.Select(x => new EntityAtrribute { Name = x, InternalName = x, IsChecked = true }).ToList();
+            return internalNames.Select(x => new EntityAttribute { Name = x, InternalName = x, IsChecked = true }).ToList();
         }
 
         private static Part Host(string name, string level)
@@ -105,7 +105,7 @@ namespace SolraTo.Tests
         {
             Part host = Host("VIGA", "N1");
             host.SetUserProperty("QC_TYPE", "OTRO");
-            ViewTools.EntityAtrributesChecked = Ticked("QC_APPLICATION", "QC_TYPE", "QC_SHEET");
+            ViewTools.EntityAttributesChecked = Ticked("QC_APPLICATION", "QC_TYPE", "QC_SHEET");
 
             Dictionary<string, string> attributes = RebarParameter.GetAttributes(host);
 
@@ -122,11 +122,11 @@ namespace SolraTo.Tests
         {
             ViewTools.IsCheckedAll = checkedAll;
 
-            TeklaTools.GetEntityAtrributes();
+            TeklaTools.GetEntityAttributes();
 
-            Assert.Equal(9, ViewTools.EntityAtrributes.Count);
-            Assert.All(ViewTools.EntityAtrributes, x => Assert.Equal(checkedAll, x.IsChecked));
-            Assert.Equal(9, ViewTools.EntityAtrributes.Select(x => x.InternalName).Distinct().Count());
+            Assert.Equal(9, ViewTools.EntityAttributes.Count);
+            Assert.All(ViewTools.EntityAttributes, x => Assert.Equal(checkedAll, x.IsChecked));
+            Assert.Equal(9, ViewTools.EntityAttributes.Select(x => x.InternalName).Distinct().Count());
         }
 
         [Fact]

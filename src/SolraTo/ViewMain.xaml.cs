@@ -19,14 +19,14 @@ namespace SolraTo
         /// <summary>
         /// Static, so every ViewMain shares the restore height and collapsed state.
         /// </summary>
-        private static double ThisHeigth;
+        private static double ThisHeight;
         private static bool IsMinimize;
         public string projectVersion = CommonAssemblyInfo.Number;
 
         public ViewMain()
         {
             InitializeComponent();
-            ThisHeigth = Height;
+            ThisHeight = Height;
             IsMinimize = false;
             if (TeklaTools.IsModelConnected())
             {
@@ -41,11 +41,11 @@ namespace SolraTo
         /// Toggles between the height stored at construction and 70, which leaves only the 30 and
         /// 40 high top rows visible.
         /// </summary>
-        public void ChangeHeigth()
+        public void ChangeHeight()
         {
             if (IsMinimize)
             {
-                Height = ThisHeigth;
+                Height = ThisHeight;
                 IsMinimize = false;
             }
             else
@@ -55,9 +55,9 @@ namespace SolraTo
             }
         }
 
-        private void TtitleButton_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        private void TitleButton_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            ChangeHeigth();
+            ChangeHeight();
         }
 
         public string ProjectVersion

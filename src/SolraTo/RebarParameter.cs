@@ -153,15 +153,15 @@ namespace SolraTo
         /// <returns> un dictionary con los atributos.</returns>
         public static Dictionary<string, string> GetAttributes(Part part)
         {
-            Dictionary<string, string> attributesHashTable = new Dictionary<string, string>();
+            Dictionary<string, string> attributesToCopy = new Dictionary<string, string>();
             Hashtable attributes = new Hashtable();
 
             part.GetStringUserProperties(ref attributes);
 
             // Finish and name are always copied under these two keys, whether or not they were
             // ticked.
-            attributesHashTable.Add("QC_APPLICATION", part.Finish);
-            attributesHashTable.Add("QC_TYPE", part.Name);
+            attributesToCopy.Add("QC_APPLICATION", part.Finish);
+            attributesToCopy.Add("QC_TYPE", part.Name);
 
 
             foreach (EntityAttribute attribute in ViewTools.EntityAttributesChecked)
@@ -172,10 +172,10 @@ namespace SolraTo
                 { continue; }
                 // Each ticked key appears once in the catalogue, so Add does not meet duplicates
                 // here unless the list holds repeats.
-                attributesHashTable.Add(attribute.InternalName, AttributeReading.GetStringValue(attributes, attribute.InternalName));
+                attributesToCopy.Add(attribute.InternalName, AttributeReading.GetStringValue(attributes, attribute.InternalName));
             }
 
-            return attributesHashTable;
+            return attributesToCopy;
 
                    
         }

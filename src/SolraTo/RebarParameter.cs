@@ -84,9 +84,6 @@ namespace SolraTo
             if (!rebars.Any())
                 return;
 
-            //extraemos el guid del host
-            string partGuid = part.Identifier.GUID.ToString();
-
             //extraemos los atributos del host.
             Dictionary<string, string> attributes = GetAttributes(part);
 

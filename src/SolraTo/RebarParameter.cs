@@ -3,10 +3,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Tekla.Structures.Model;
 using static SolraTo.ViewModel;
-using Window = System.Windows.Window;
 
 namespace SolraTo
 {

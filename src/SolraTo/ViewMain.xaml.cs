@@ -9,7 +9,6 @@ using System.Windows.Media;
 using Tekla.Structures.Model.UI;
 using SolraTo.Properties;
 using static SolraTo.ViewModel;
-using SolraTo;
 
 namespace SolraTo
 {

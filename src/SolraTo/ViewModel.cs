@@ -1,7 +1,6 @@
 using QCLibraryTekla;
 using System.Collections.Generic;
 using Tekla.Structures.Model;
-using Window = System.Windows.Window;
 
 namespace SolraTo
 {

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using WpfStyleableWindow.StyleableWindow;
 
 namespace WpfStyleableWindow.StyleableWindow
 {
